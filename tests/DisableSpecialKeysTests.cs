@@ -29,12 +29,15 @@ namespace sysOpenSet.Tests
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (sender, e) =>
             {
+                if (Application.OpenForms.Count == 0) return;
                 timer.Stop();
                 shown = Application.OpenForms[Application.OpenForms.Count - 1];
                 shown.Close();
             };
             timer.Start();
             Assert.Equal(0, SendKey(WM_SYSKEYDOWN, (int)Keys.F10, 0x20));
+            Assert.Null(shown); // the hook returned before the dialog opened
+            while (shown == null) Application.DoEvents();
             Assert.IsType<ExplorerSetForm>(shown);
 
             keys.OnExit();

@@ -71,7 +71,8 @@ namespace sysOpenSet.Models.Other
                 if (lParam.vkCode == (int)Keys.F10 && lParam.flags == LLKHF_ALTDOWN)
                 {
                     ExplorerSetForm explorerSetForm = new ExplorerSetForm();
-                    explorerSetForm.ShowDialog();
+                    // Shown from the message loop once the hook has returned, so keyboard input does not wait on the dialog.
+                    new WindowsFormsSynchronizationContext().Post(state => explorerSetForm.ShowDialog(), null);
                 }
                 else
                 {
